@@ -1,0 +1,79 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class Bouncing_enemy : MonoBehaviour {
+
+	Vector3 dir;
+	private Rigidbody2D physics;
+	private Transform player;
+	public Object flames;
+
+	private int tries = 3;
+	private int lives = 16;
+
+	// Use this for initialization
+	void Start () {
+		physics = GetComponent<Rigidbody2D>();
+		player = GameObject.FindGameObjectWithTag("Player").transform;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(Physics2D.OverlapCircle(transform.position, 5, 9))
+		{
+			StartCoroutine(GetThePlayer());
+		}
+
+		if(lives <= 0)
+		{
+			// On death, four flames scatter with impulse 10 and vanish after two seconds.
+			for(int i = 0; i < 4; i++)
+			{
+				GameObject thing = Instantiate(flames, transform.position, Quaternion.identity) as GameObject; 
+				thing.GetComponent<Rigidbody2D>().AddForce(Dirrection(),ForceMode2D.Impulse);
+				Destroy(thing, 2);
+			}
+		
+			Destroy(gameObject);
+		}
+	}
+
+	private IEnumerator GetThePlayer(){
+
+		physics.simulated = true;
+
+		while(tries > 0)
+		{
+			// Uses the player's world position as the force vector, three pushes three seconds
+			// apart.
+			physics.AddForce(player.transform.position);
+			yield return new WaitForSeconds(3);
+			tries --;
+		}
+
+		tries = 3;
+	}
+
+	private Vector2 Dirrection(){
+	
+		int grados = Random.Range (0, 360);
+		float x = Mathf.Cos (grados);
+		float y = Mathf.Sin (grados);
+		Vector2 movement = new Vector2 (x,y)*10;
+		return movement;
+	}
+
+	void OnCollisionEnter2D(Collision2D coll){
+
+		// Every collision costs one of 16 lives, and touching the player kills it outright.
+		lives--;
+
+		if (coll.gameObject.CompareTag ("Player")) {
+			lives = 0;		
+		}
+	}
+
+
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public class Enemy_Gun : MonoBehaviour {
+	public GameObject Enemy_Bullet;
+    public static Collider2D[] Colliders;
+    public float radius;
+    public LayerMask Layer;
+    public float fireR;
+    public float nexFire;
+	public float speed;
+	private Vector2 direction;
+	private Rigidbody2D rgBulletss;
+    public int dmg;
+
+
+	private void Update() {
+
+        Colliders = Physics2D.OverlapCircleAll(transform.position, radius, Layer);
+
+        if (Colliders.Length > 0) {
+
+			// nexFire is an absolute time, so fireR seconds must pass between shots.
+			if (Time.time > nexFire) {
+
+				// Aims at the object named Player, not at whatever entered radius.
+				GameObject player = GameObject.Find("Player");
+
+				if (player != null) {
+
+					nexFire = Time.time + fireR;
+					GameObject Gun = Instantiate(Enemy_Bullet);
+
+					Gun.transform.position = transform.position;
+					Gun.transform.right = player.transform.position - transform.position;					
+
+					rgBulletss = Gun.GetComponent<Rigidbody2D>();
+
+					direction = player.transform.position - transform.position;
+
+
+					//Direccion de las balas
+					rgBulletss.velocity = (new Vector2(direction.normalized.x*speed,direction.normalized.y*speed));	
+                    // The bullet's damage is overwritten with this gun's dmg.
+                    Gun.GetComponent<Enemy_Bulletss>().dmg = dmg;
+
+				}
+			}
+		}
+	}
+
+}

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static class Nivel
 {
-	public const int Suelo = 8, Capa = 9, Enemigos = 10;
+	public const int Suelo = 8, Capa = 3, Enemigos = 10;
 
 	public static GameObject Nuevo(string name, float x, float y, string tag = "Untagged", int layer = 0)
 	{
@@ -100,17 +100,24 @@ public static class Nivel
 		b.minMaxBombs = new Vector2(4, 8);
 		b.bossStages = new[] { new Sprite(), new Sprite() };
 		b.enemy = Enemigo(Caja(Host.Prefab("Minion"), 1, 1), 1).gameObject;
-		GameObject fire = Host.Prefab("Fire");
-		fire.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
-		fire.AddComponent<Flames_Behabeor>();
-		b.fire = fire;
-		GameObject bomb = Host.Prefab("Bomb");
-		bomb.AddComponent<BoxCollider>().isTrigger = true;
-		bomb.AddComponent<Bombs_behavior>().explosion = Host.Prefab("Explosion");
-		b.Bombs = bomb;
+		b.fire = Llama(Host.Prefab("Fire")).gameObject;
+		b.Bombs = Bomba(Host.Prefab("Bomb"));
 		if (isBoss) g.AddComponent<Healthbar>().health = new GameObject("BossBar").AddComponent<Scrollbar>();
 		g.AddComponent<Enemy>().IsBoss = true;
 		return b;
+	}
+
+	public static Flames_Behabeor Llama(GameObject g)
+	{
+		g.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
+		return g.AddComponent<Flames_Behabeor>();
+	}
+
+	public static GameObject Bomba(GameObject g)
+	{
+		g.AddComponent<BoxCollider>().isTrigger = true;
+		g.AddComponent<Bombs_behavior>().explosion = Host.Prefab("Explosion");
+		return g;
 	}
 
 	public static void Level_1()

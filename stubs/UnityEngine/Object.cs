@@ -51,7 +51,8 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object o) => ((GameObject)o).keep = true;
 
-		public static T FindObjectOfType<T>() where T : Object => Host.Live<Component>().OfType<T>().FirstOrDefault();
+		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object => Host.Live<Component>().OfType<T>().ToArray();
 	}
 
 	public class GameObject : Object

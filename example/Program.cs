@@ -171,7 +171,7 @@ static class Program
 		GameObject player = GameObject.Find("Player");
 		Boss_behavior boss = UnityEngine.Object.FindObjectOfType<Boss_behavior>();
 		Console.WriteLine($"{Time.time:0.0}s {what}: player at {player.transform.position}, hearts {GameObject.Find("PanelVida").transform.childCount}, " +
-			$"enemy {(GameObject.Find("Enemy") ? "alive" : "destroyed")}, boss {(UnityEngine.Object.FindObjectOfType<Activeboss>() ? "asleep" : "awake")} " +
+			$"enemy {(GameObject.Find("Enemy") ? "alive" : "destroyed")}, boss {(UnityEngine.Object.FindObjectOfType<Activeboss>().enabled ? "asleep" : "awake")} " +
 			$"at {boss.transform.position} with health {boss.health}" + (GameObject.Find("Fire(Clone)") ? ", flames" : "") + (GameObject.Find("Minion(Clone)") ? ", minions" : "") + (GameObject.Find("Bomb(Clone)") ? ", bombs" : ""));
 	}
 }

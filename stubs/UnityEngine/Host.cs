@@ -94,10 +94,13 @@ namespace UnityEngine
 			g.transform.children.ToList().ForEach(t => Kill(t.gameObject));
 		}
 
-		// Enabled behaviours (and other components) on active objects in the scene.
+		// The components on active objects in the scene.
+		internal static IEnumerable<Component> All() =>
+			scene.ToArray().Where(g => g.activeSelf).SelectMany(g => g.components.ToArray()).Where(c => !c.dead);
+
+		// Of those, the enabled behaviours and the other components.
 		internal static IEnumerable<T> Live<T>() where T : Component =>
-			scene.ToArray().Where(g => g.activeSelf).SelectMany(g => g.components.ToArray()).OfType<T>()
-				.Where(c => !c.dead && (!(c is Behaviour b) || b.enabled));
+			All().OfType<T>().Where(c => !(c is Behaviour b) || b.enabled);
 
 		internal static MethodInfo Method(object b, string name) =>
 			b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

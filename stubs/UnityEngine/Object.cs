@@ -52,7 +52,7 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object o) => ((GameObject)o).keep = true;
 
 		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-		public static T[] FindObjectsOfType<T>() where T : Object => Host.Live<Component>().OfType<T>().ToArray();
+		public static T[] FindObjectsOfType<T>() where T : Object => Host.All().OfType<T>().ToArray();
 	}
 
 	public class GameObject : Object
@@ -197,6 +197,7 @@ namespace UnityEngine
 			}
 		}
 
+		// Set, it turns about z only, as the 2D scripts need.
 		public Vector3 right
 		{
 			get => rotation * Vector3.right;

@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static List<(Object o, float at)> destroys = new List<(Object, float)>();
 		internal static string loading;
 		public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		public static int frames;
+		internal static int frames;
 
 		// A GameObject kept out of play, to be cloned with Instantiate.
 		public static GameObject Prefab(string name)

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public static class Nivel
 {
-	public const int Suelo = 8, Capa = 3, Enemigos = 10;
+	public const int Suelo = 8, Capa = 9, Enemigos = 10;
 
 	public static GameObject Nuevo(string name, float x, float y, string tag = "Untagged", int layer = 0)
 	{

@@ -14,7 +14,7 @@ public class Activeboss : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		// Only a Player-tagged collider wakes the boss.
-		if (other.CompareTag ("Player")) {
+		if (this.enabled && other.CompareTag ("Player")) {
 			Boss.ActiveBoss ();
 			this.enabled = false;
 		}	

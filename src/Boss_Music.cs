@@ -16,7 +16,7 @@ public AudioClip boss;
 	}
 	void OnTriggerEnter2D (Collider2D coll)
 	{
-		if (coll.gameObject.tag == "Player")
+		if (coll.gameObject.tag == "Player" && !GetComponent<AudioSource>().isPlaying)
 		{
 			// Silencing the main camera's music source first keeps the two tracks from
 			// overlapping.

@@ -11,6 +11,7 @@ public class Bouncing_enemy : MonoBehaviour {
 
 	private int tries = 3;
 	private int lives = 16;
+	private bool pushing;
 
 	// Use this for initialization
 	void Start () {
@@ -21,7 +22,7 @@ public class Bouncing_enemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		if(Physics2D.OverlapCircle(transform.position, 5, 9))
+		if(!pushing && Physics2D.OverlapCircle(transform.position, 5, 1 << 9))
 		{
 			StartCoroutine(GetThePlayer());
 		}
@@ -43,17 +44,18 @@ public class Bouncing_enemy : MonoBehaviour {
 	private IEnumerator GetThePlayer(){
 
 		physics.simulated = true;
+		pushing = true;
 
 		while(tries > 0)
 		{
-			// Uses the player's world position as the force vector, three pushes three seconds
-			// apart.
-			physics.AddForce(player.transform.position);
+			// Pushes toward the player, three pushes three seconds apart.
+			physics.AddForce(player.transform.position - transform.position);
 			yield return new WaitForSeconds(3);
 			tries --;
 		}
 
 		tries = 3;
+		pushing = false;
 	}
 
 	private Vector2 Dirrection(){

@@ -7,6 +7,7 @@ public class Compuerta_behavior : MonoBehaviour {
 	public GameObject MidBoss;
 
 	Boss_behavior active;
+	bool closed;
 	// Use this for initialization
 	void Start () {
 		active = MidBoss.GetComponent<Boss_behavior>();
@@ -29,8 +30,9 @@ public class Compuerta_behavior : MonoBehaviour {
 	private void OnTriggerEnter2D (Collider2D other)
 	{
 		
-		if (other.CompareTag("Player"))
+		if (!closed && other.CompareTag("Player"))
 		{
+			closed = true;
 			StartCoroutine(CloseDoor());
 		}
 	}

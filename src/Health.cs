@@ -40,7 +40,7 @@ public class Health : MonoBehaviour {
 			} else if (isplayer && x > _healthPoints) {
 				// Removes heart icons at child indexes x-1 down to the new health; for example,
 				// going from 4 to 2 removes indexes 3 and 2.
-				for (int i = x - 1; i > _healthPoints - 1; i--) {
+				for (int i = x - 1; i > _healthPoints - 1 && i >= 0; i--) {
 					GameObject lol = GameObject.Find ("PanelVida").transform.GetChild (i).gameObject;
 					Destroy (lol);
 				}

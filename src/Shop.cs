@@ -6,10 +6,6 @@ public class Shop : MonoBehaviour
 	private void Start()
 	{
 		this.player = GameObject.FindGameObjectWithTag("Player");
-		// Copies the player's currency once at Start; purchases spend this local copy and never
-		// write back to Player.
-		this.Kb = this.player.GetComponent<Player>().Kb;
-
 	}
 
 	private void Update()
@@ -18,6 +14,10 @@ public class Shop : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
+        if (!this.enabled || !other.CompareTag("Player"))
+        {
+            return;
+        }
         // Hearts caps health below 4 and does not disable the shop, so it can be bought again on
         // each entry.
         if (this.Hearts && this.Kb >= 5 && this.player.GetComponent<Health>().healthPoints<4)
@@ -67,5 +67,10 @@ public class Shop : MonoBehaviour
     public bool VelGun;
     public bool Dash;
     private GameObject player;
-	private int Kb;
+	// The player's own currency, spent by each purchase.
+	private int Kb
+	{
+		get { return this.player.GetComponent<Player>().Kb; }
+		set { this.player.GetComponent<Player>().Kb = value; }
+	}
 }

@@ -32,15 +32,14 @@ public class Platform_Behavior : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if( Input.GetKeyDown(KeyCode.S)){
-            // Pressing S turns the collider into a trigger so the player falls through; leaving
-            // the trigger restores it.
+        if( Input.GetKeyDown(KeyCode.S) && boxColl.IsTouching(GameObject.FindGameObjectWithTag("Player").GetComponent<Collider2D>())){
+            // Pressing S on this platform turns its collider into a trigger so the player falls
+            // through; leaving the trigger restores it.
             boxColl.isTrigger = true;
         }
 
-         // Step per frame, not per second: with timeUp 2 and distanceUp 10 this is 10/48, about
-         // 0.21 units each frame, so travel speed depends on frame rate.
-         vel = 1*distanceUp/(timeUp*24);
+         // Step this frame: distanceUp over timeUp seconds, whatever the frame rate.
+         vel = 1*distanceUp/timeUp*Time.deltaTime;
         if(active)
         {
             GetIntheAir();
@@ -60,9 +59,8 @@ public class Platform_Behavior : MonoBehaviour
     {
         
         
-        // Compares the absolute start height plus distance against a relative offset, so the climb
-        // limit shifts with where the platform starts.
-        if(initialPos.y+distanceUp >= counter)
+        // counter is the height gained since the start, so the climb stops at distanceUp.
+        if(distanceUp >= counter)
         {
             transform.position+=new Vector3(0,vel,0);
             counter+=vel;

@@ -127,9 +127,10 @@ public class BossTests : Escena
 		c.close = cierra;
 		c.open = abre;
 		c.MidBoss = jefe.gameObject;
-		Nivel.Jugador(0, 0);
+		Player p = Nivel.Jugador(0, 0);
 		Host.Run(2.5f);
 		Assert.Equal(13, cierra.localScale.y, 3);
+		p.transform.position = Vector3.zero;
 		Host.Run(1.2f);
 		Assert.Equal(1, Cuantos("Minion(Clone)"));
 		jefe.GetComponent<Enemy>().hit(1);

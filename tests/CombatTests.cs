@@ -139,14 +139,17 @@ public class CombatTests : Escena
 	}
 
 	[Fact]
-	public void BouncerPushesItselfAtAPlayerInRangeAndDiesTouchingIt()
+	public void BouncerPushesItselfOnceTowardAPlayerInRangeAndDiesTouchingIt()
 	{
 		Suelo();
 		Nivel.Jugador(-1, 0);
-		Bouncing_enemy b = Rebotador(3);
+		Bouncing_enemy b = Rebotador(-5);
+		Rigidbody2D rb = b.GetComponent<Rigidbody2D>();
 		Host.Frame();
-		Assert.True(b.GetComponent<Rigidbody2D>().simulated);
-		Host.Run(3);
+		Assert.True(rb.simulated);
+		Host.Run(2);
+		Assert.Equal(4 / 24f, rb.velocity.x, 3);
+		Host.Run(10);
 		Assert.True(b == null);
 	}
 }

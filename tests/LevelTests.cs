@@ -9,21 +9,24 @@ public class LevelTests : Escena
 	[Fact]
 	public void PlatformLetsThePlayerDropThroughOnSThenRisesAndSinks()
 	{
-		GameObject plataforma = Nivel.Caja(Nivel.Nuevo("Platform", 0, 0), 4, 1);
+		GameObject plataforma = Nivel.Caja(Nivel.Nuevo("Platform", 0, -5), 4, 1);
 		BoxCollider2D caja = plataforma.GetComponent<BoxCollider2D>();
 		plataforma.AddComponent<Platform_Behavior>();
-		Player p = Nivel.Jugador(0, 1);
-		Host.Frame();
+		BoxCollider2D otra = Nivel.Caja(Nivel.Nuevo("Platform", 9, -5), 4, 1).GetComponent<BoxCollider2D>();
+		otra.gameObject.AddComponent<Platform_Behavior>();
+		Player p = Nivel.Jugador(0, -4);
+		Host.Run(0.5f);
 		Host.Press(KeyCode.S);
 		Host.Frame();
 		Assert.True(caja.isTrigger);
+		Assert.False(otra.isTrigger);
 		Host.Run(1);
 		Assert.False(caja.isTrigger);
-		Assert.True(p.transform.position.y < -1);
-		Host.Run(2.9f);
-		Assert.InRange(plataforma.transform.position.y, 9, 10.5f);
+		Assert.True(p.transform.position.y < -6);
+		Host.Run(2.45f);
+		Assert.InRange(plataforma.transform.position.y, 4, 5.5f);
 		Host.Run(2);
-		Assert.InRange(plataforma.transform.position.y, -0.5f, 0.5f);
+		Assert.InRange(plataforma.transform.position.y, -5.5f, -4.5f);
 	}
 
 	[Fact]

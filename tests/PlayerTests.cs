@@ -62,6 +62,9 @@ public class PlayerTests : Escena
 		Assert.True(blinked);
 		Assert.False(p.isInvulnerable);
 		Assert.Equal(255, r.color.a);
+		p.Hit(5);
+		Host.Frame();
+		Assert.Equal(0, Corazones);
 	}
 
 	[Fact]
@@ -86,10 +89,11 @@ public class PlayerTests : Escena
 	static Shop Tienda(int kb, Action<Shop> elige)
 	{
 		Player p = Nivel.Jugador(0, 0);
-		p.Kb = kb;
 		Shop s = Nivel.Caja(Nivel.Nuevo("Shop", 5, 0), 2, 2, true).AddComponent<Shop>();
+		Nivel.Caja(Nivel.Nuevo("Rock", 6.4f, 0), 1, 1);
 		elige(s);
 		Host.Frame();
+		p.Kb = kb;
 		p.GetComponent<Health>().healthPoints = 3;
 		p.transform.position = new Vector3(5, 0);
 		Host.Frame();
@@ -104,6 +108,7 @@ public class PlayerTests : Escena
 		Tienda(5, s => s.Hearts = true);
 		Assert.Equal(4, Vida(Jugador));
 		Assert.Equal(4, Corazones);
+		Assert.Equal(0, Jugador.Kb);
 		Host.Reset();
 		Tienda(15, s => s.TripleGun = true);
 		Assert.True(Jugador.GetComponentInChildren<Player_gun>().TripleShot);

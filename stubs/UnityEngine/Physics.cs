@@ -22,7 +22,11 @@ namespace UnityEngine
 		}
 	}
 
-	public abstract class Collider2D : Shape { }
+	public abstract class Collider2D : Shape
+	{
+		public bool IsTouching(Collider2D other) =>
+			Physics2D.touching.Contains((this, other)) || Physics2D.touching.Contains((other, this));
+	}
 
 	public class BoxCollider2D : Collider2D
 	{

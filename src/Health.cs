@@ -13,13 +13,13 @@ public class Health : MonoBehaviour {
 			return  _healthPoints;
 		}
 		set{
-			int x = _healthPoints;
+			int previous = _healthPoints;
 			_healthPoints = value;
 
 			// Non-players die at zero or below, leaving particles for one second.
 			if(_healthPoints <= 0 && !isplayer)
 			{
-				GameObject deathParticules = Instantiate(deathParticulesPrefab,transform.position,Quaternion.identity) as GameObject;
+				GameObject deathParticules = Instantiate(deathParticulesPrefab,transform.position,Quaternion.identity);
 				Destroy(deathParticules,1);
 				Destroy(gameObject);
 			}
@@ -33,23 +33,23 @@ public class Health : MonoBehaviour {
 
 			}
 
-			if (isplayer && x < _healthPoints && _healthPoints <= 4) {
-				GameObject lol = Instantiate (disk);
-				lol.transform.SetParent(GameObject.Find ("PanelVida").transform);	
-				lol.GetComponent<RectTransform>().localScale = new Vector3 (1, 1, 1);
-			} else if (isplayer && x > _healthPoints) {
-				// Removes heart icons at child indexes x-1 down to the new health; for example,
+			if (isplayer && previous < _healthPoints && _healthPoints <= 4) {
+				GameObject heart = Instantiate (disk);
+				heart.transform.SetParent(GameObject.Find ("PanelVida").transform);	
+				heart.GetComponent<RectTransform>().localScale = Vector3.one;
+			} else if (isplayer && previous > _healthPoints) {
+				// Removes heart icons at child indexes previous-1 down to the new health; for example,
 				// going from 4 to 2 removes indexes 3 and 2.
-				for (int i = x - 1; i > _healthPoints - 1 && i >= 0; i--) {
-					GameObject lol = GameObject.Find ("PanelVida").transform.GetChild (i).gameObject;
-					Destroy (lol);
+				for (int i = previous - 1; i > _healthPoints - 1 && i >= 0; i--) {
+					GameObject heart = GameObject.Find ("PanelVida").transform.GetChild (i).gameObject;
+					Destroy (heart);
 				}
 			} else if (_healthPoints > 4) {
 				_healthPoints = 4;
 			}
 			else if(isplayer && FindObjectOfType<Player>().isInvulnerable)
 			{
-				_healthPoints = x;
+				_healthPoints = previous;
 			}
 		}	
 	}

@@ -113,9 +113,9 @@ public class Boss_behavior : MonoBehaviour {
 
 	}
 	//ataque de crar enemigos //recive cantidad
-	IEnumerator SpawnNPC( int e){
+	IEnumerator SpawnNPC( int cantidad){
 		//crea cada 0.5 segundos
-		for (int i=0; i<e; i++) {
+		for (int i=0; i<cantidad; i++) {
 			Object.Instantiate (enemy, transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(0.5f);
 		}
@@ -148,15 +148,15 @@ public class Boss_behavior : MonoBehaviour {
 		//tiempo
 		float s = 0;
 		//elige un patron (0-3)
-		int a = ChoisePatron ();
+		int patron = ChoisePatron ();
 		// Volleys fire while s ≤ time. With time 3 and inbetween 1, s is 0, 1, 2, 3, so 4 volleys.
 		while (s <= time) {
 			//cada disparo en un patron
 			for (int j = 0; j < flames; j++) {
 				//se instancia para acceder a sus caracteristicas
-				GameObject p = Object.Instantiate (fire, transform.position, Quaternion.identity) as GameObject;
+				GameObject flame = Object.Instantiate (fire, transform.position, Quaternion.identity) as GameObject;
 				//selecciona el tipo de patron
-				SelectPatron (p, a, j);
+				SelectPatron (flame, patron, j);
 			}
 			//da el tipo que pasa en cada disparo en s
 			s += inbetween;
@@ -198,8 +198,8 @@ public class Boss_behavior : MonoBehaviour {
 		} 
 	}
 	//recivir daño
-	public void GetDamage(int i){
-		health -= i;
+	public void GetDamage(int damage){
+		health -= damage;
 		//si es boss cada xvida cambia de stage
 		if(IsBoss){
 			bar.GetDamage ();

@@ -28,12 +28,12 @@ public class Enemy_Gun : MonoBehaviour {
 				if (player != null) {
 
 					nexFire = Time.time + fireR;
-					GameObject Gun = Instantiate(Enemy_Bullet);
+					GameObject bullet = Instantiate(Enemy_Bullet);
 
-					Gun.transform.position = transform.position;
-					Gun.transform.right = player.transform.position - transform.position;					
+					bullet.transform.position = transform.position;
+					bullet.transform.right = player.transform.position - transform.position;					
 
-					rgBulletss = Gun.GetComponent<Rigidbody2D>();
+					rgBulletss = bullet.GetComponent<Rigidbody2D>();
 
 					direction = player.transform.position - transform.position;
 
@@ -41,7 +41,7 @@ public class Enemy_Gun : MonoBehaviour {
 					//Direccion de las balas
 					rgBulletss.velocity = (new Vector2(direction.normalized.x*speed,direction.normalized.y*speed));	
                     // The bullet's damage is overwritten with this gun's dmg.
-                    Gun.GetComponent<Enemy_Bulletss>().dmg = dmg;
+                    bullet.GetComponent<Enemy_Bulletss>().dmg = dmg;
 
 				}
 			}

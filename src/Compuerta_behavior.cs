@@ -6,11 +6,11 @@ public class Compuerta_behavior : MonoBehaviour {
 	public Transform open;
 	public GameObject MidBoss;
 
-	Boss_behavior active;
+	Boss_behavior boss;
 	bool closed;
 	// Use this for initialization
 	void Start () {
-		active = MidBoss.GetComponent<Boss_behavior>();
+		boss = MidBoss.GetComponent<Boss_behavior>();
 	}
 	
 	// Update is called once per frame
@@ -46,7 +46,7 @@ public class Compuerta_behavior : MonoBehaviour {
 			yield return null;
 		}
 
-		active.ActiveBoss ();
+		boss.ActiveBoss ();
 	}
 
 }

@@ -32,9 +32,9 @@ public class Bouncing_enemy : MonoBehaviour {
 			// On death, four flames scatter with impulse 10 and vanish after two seconds.
 			for(int i = 0; i < 4; i++)
 			{
-				GameObject thing = Instantiate(flames, transform.position, Quaternion.identity) as GameObject; 
-				thing.GetComponent<Rigidbody2D>().AddForce(Dirrection(),ForceMode2D.Impulse);
-				Destroy(thing, 2);
+				GameObject flame = Instantiate(flames, transform.position, Quaternion.identity) as GameObject; 
+				flame.GetComponent<Rigidbody2D>().AddForce(Dirrection(),ForceMode2D.Impulse);
+				Destroy(flame, 2);
 			}
 		
 			Destroy(gameObject);
@@ -63,8 +63,7 @@ public class Bouncing_enemy : MonoBehaviour {
 		int grados = Random.Range (0, 360);
 		float x = Mathf.Cos (grados);
 		float y = Mathf.Sin (grados);
-		Vector2 movement = new Vector2 (x,y)*10;
-		return movement;
+		return new Vector2 (x,y)*10;
 	}
 
 	void OnCollisionEnter2D(Collision2D coll){

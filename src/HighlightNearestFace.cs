@@ -95,7 +95,7 @@ public class HighlightNearestFace : MonoBehaviour
         }
 
         // An empty distinctIndices would divide by zero and give NaN components.
-        float n = (float)face.distinctIndices.Length;
+        float n = face.distinctIndices.Length;
 
         c.x /= n;
         c.y /= n;

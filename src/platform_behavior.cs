@@ -39,7 +39,7 @@ public class Platform_Behavior : MonoBehaviour
         }
 
          // Step this frame: distanceUp over timeUp seconds, whatever the frame rate.
-         vel = 1*distanceUp/timeUp*Time.deltaTime;
+         vel = distanceUp/timeUp*Time.deltaTime;
         if(active)
         {
             GetIntheAir();

@@ -21,7 +21,7 @@ namespace ProBuilder2.Examples
             {
                 // Hues are spread evenly over 0 to 360 and never reach 360; with 8 groups, group 2
                 // gets 2/8 × 360 = 90.
-                colors[i] = HSVtoRGB(((float)i / (float)len) * 360f, 1f, 1f);
+                colors[i] = HSVtoRGB(((float)i / len) * 360f, 1f, 1f);
             }
 
             Color[] cc = pb.colors;

@@ -38,7 +38,6 @@ public class Player : MonoBehaviour
 		this.isInvulnerable = true;
 		yield return new WaitForSeconds(this.isInvulnerableTime);
 		this.isInvulnerable = false;
-		yield break;
 	}
 
 	private IEnumerator animahit()
@@ -60,7 +59,6 @@ public class Player : MonoBehaviour
 			yield return new WaitForSeconds(h);
 		}
 		renderer.color = new Color(255f, 255f, 255f, 255f);
-		yield break;
 	}
 
 	private Movimiento mov;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -13,8 +12,7 @@ public class Player_bullet : MonoBehaviour
 	{
 		// Bullets that hit nothing are removed after lifeTime seconds.
 		yield return new WaitForSeconds(this.lifeTime);
-		UnityEngine.Object.Destroy(base.gameObject);
-		yield break;
+		Object.Destroy(base.gameObject);
 	}
 
 	private void Update()
@@ -29,7 +27,7 @@ public class Player_bullet : MonoBehaviour
 				Debug.Log("Ouch");
 				this.col.gameObject.GetComponent<Enemy>().hit(this.dmg);
 			}
-			UnityEngine.Object.Destroy(base.gameObject);
+			Object.Destroy(base.gameObject);
 		}
 	}
 

@@ -60,7 +60,6 @@ public class Shop : MonoBehaviour
 		base.gameObject.GetComponent<Shop>().enabled = false;
 		yield return new WaitForSeconds(3f);
 		base.gameObject.GetComponent<Shop>().enabled = true;
-		yield break;
 	}
     public bool Hearts;
     public bool TripleGun;
